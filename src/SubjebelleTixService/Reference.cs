@@ -361,6 +361,25 @@ namespace SubjebelleTixService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18034")]
     [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schema.example/SubjebelleTixDirectory")]
+    public enum StatusCode {
+        
+        /// <remarks/>
+        OK,
+        
+        /// <remarks/>
+        WARNING,
+        
+        /// <remarks/>
+        ERROR,
+        
+        /// <remarks/>
+        FATAL,
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18034")]
+    [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schema.example/SubjebelleTixDirectory")]
@@ -404,6 +423,25 @@ namespace SubjebelleTixService {
                 this.valueField = value;
             }
         }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18034")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schema.example/SubjebelleTixDirectory")]
+    public enum MessageSeverity {
+        
+        /// <remarks/>
+        Info,
+        
+        /// <remarks/>
+        Warning,
+        
+        /// <remarks/>
+        Error,
+        
+        /// <remarks/>
+        Fatal,
     }
 
     /// <remarks/>
