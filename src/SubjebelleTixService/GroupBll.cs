@@ -142,51 +142,46 @@ namespace SubjebelleTixService
 		/// </summary>
 		public static SubjectRelationship[] GetRelationships(SubjectIdentifier SubjectIdentifier, string RelationshipDirection, string[] RelationshipType)
 		{
-			SubjectRelationship[] ret = new SubjectRelationship[6];
-			
-			ret[0] = new SubjectRelationship();
-			ret[0].Portion = 40;
-			ret[0].PortionSpecified = true;
-			ret[0].RelationshipType = "OWNER";
-			ret[0].SubordinateSubjectIdentifier = SubjectIdentifier;
-			ret[0].SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = "1" };
+			ParameterCollection pc = new ParameterCollection(DB);
+			List<string> typeParams = new List<string>();
+			for (int i = 0; i < RelationshipType.Length; i++)
+				typeParams.Add("@RT" + i);
+			string sql = @"SELECT R.IDSUPERORDINATE, R.IDSUBORDINATE, R.RELATIONSHIPTYPE, R.SUBJECTPORTION
+							FROM SUBJECT_RELATIONSHIP R
+							WHERE SYSDATE BETWEEN R.VALIDFROM AND R.VALIDTO
+							AND [SUBJECT] = @ID AND R.RELATIONSHIPTYPE IN (" + (typeParams.Count > 0 ? string.Join(", ", typeParams) : "NULL") + ")";
 
-			ret[1] = new SubjectRelationship();
-			ret[1].Portion = 20;
-			ret[1].PortionSpecified = true;
-			ret[1].RelationshipType = "VENTURER";
-			ret[1].SubordinateSubjectIdentifier = SubjectIdentifier;
-			ret[1].SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = "2" };
-			
-			ret[2] = new SubjectRelationship();
-			ret[2].Portion = 20;
-			ret[2].PortionSpecified = true;
-			ret[2].RelationshipType = "PROCURATION";
-			ret[2].SubordinateSubjectIdentifier = SubjectIdentifier;
-			ret[2].SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = "3" };
-			
-			ret[3] = new SubjectRelationship();
-			ret[3].Portion = 11.4d;
-			ret[3].PortionSpecified = true;
-			ret[3].RelationshipType = "OWNER";
-			ret[3].SubordinateSubjectIdentifier = SubjectIdentifier;
-			ret[3].SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = "4" };
+			switch (RelationshipDirection.ToUpper())
+			{
+				case "SUPERORDINATE":
+					sql = sql.Replace("[SUBJECT]", "R.IDSUBORDINATE");
+					break;
+				case "SUBORDINATE":
+					sql = sql.Replace("[SUBJECT]", "R.IDSUPERORDINATE");
+					break;
+				default:
+					throw new NotImplementedException(string.Format("RelationshipDirection {0} not implemented", RelationshipDirection));
+			}
+			pc.AddString("ID", SubjectIdentifier.Value);
+			for (int i = 0; i < RelationshipType.Length; i++)
+				pc.AddString("RT" + i, RelationshipType[i]);
 
-			ret[4] = new SubjectRelationship();
-			ret[4].Portion = 4.6d;
-			ret[4].PortionSpecified = true;
-			ret[4].RelationshipType = "OWNER";
-			ret[4].SubordinateSubjectIdentifier = SubjectIdentifier;
-			ret[4].SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = "5" };
-			
-			ret[5] = new SubjectRelationship();
-			ret[5].Portion = 4;
-			ret[5].PortionSpecified = true;
-			ret[5].RelationshipType = "OWNER";
-			ret[5].SubordinateSubjectIdentifier = SubjectIdentifier;
-			ret[5].SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = "6" };
+			DataTable dt = new DataTable();
+			DB.FillDataTable(dt, sql, pc);
 
-			return ret;
+			List<SubjectRelationship> ret = new List<SubjectRelationship>();
+			foreach (DataRow r in dt.Rows)
+			{
+				SubjectRelationship rel = new SubjectRelationship();
+				rel.Portion = Convert.ToDouble(r["SUBJECTPORTION"]);
+				rel.PortionSpecified = true;
+				rel.RelationshipType = r["RELATIONSHIPTYPE"].ToString();
+				rel.SubordinateSubjectIdentifier = new SubjectIdentifier() { Value = r["IDSUBORDINATE"].ToString() };
+				rel.SuperordinateSubjectIdentifier = new SubjectIdentifier() { Value = r["IDSUPERORDINATE"].ToString() };
+				ret.Add(rel);
+			}
+
+			return ret.ToArray();
 		}
 
 		/// <summary>

@@ -43,9 +43,23 @@ namespace SubjebelleTixService.Tests
 		}
 
 		[Theory]
+		[InlineData("superordinate", "<RelationshipType>OWNER</RelationshipType><RelationshipType>PROCURATION</RelationshipType>", "4>1 OWNER 40", "5>1 PROCURATION 20")]
+		[InlineData("SUPERORDINATE", "<RelationshipType>OWNER</RelationshipType>", "4>1 OWNER 40")]
+		[InlineData("Subordinate", "<RelationshipType>OWNER</RelationshipType>", "1>2 OWNER 11.4")]
+		public void GetSubjectRelationshipAnswersValidRelationshipsOfDirectionAndType(string aDirection, string aTypes, params string[] aExpected)
+		{
+			XElement r = Call("GetSubjectRelationship", "<SubjectIdentifier>1</SubjectIdentifier><RelationshipDirection>" + aDirection + "</RelationshipDirection>" + aTypes);
+
+			Assert.Equal(aExpected, r.Elements(mNs + "SubjectRelationship").Select(s => string.Format("{0}>{1} {2} {3}",
+				(string)s.Element(mNs + "SuperordinateSubjectIdentifier"), (string)s.Element(mNs + "SubordinateSubjectIdentifier"),
+				(string)s.Element(mNs + "RelationshipType"), (string)s.Element(mNs + "Portion"))).OrderBy(v => v));
+		}
+
+		[Theory]
 		[InlineData("GetGroup", "<GroupIdentifier>99</GroupIdentifier>", "ERROR", "Group not found")]
 		[InlineData("SearchGroup", "<Mask Code=\"CODE\">ALPHA</Mask><MaxCount>10</MaxCount>", "FATAL", "SearchMaskCode CODE not implemented")]
 		[InlineData("SearchGroup", "<Mask Code=\"NAME\">*team</Mask><MaxCount>2</MaxCount>", "WARNING", "Bylo nalezeno více záznamů.")]
+		[InlineData("GetSubjectRelationship", "<SubjectIdentifier>1</SubjectIdentifier><RelationshipDirection>SIDEWAYS</RelationshipDirection>", "FATAL", "RelationshipDirection SIDEWAYS not implemented")]
 		public void OperationAnswersStatusWithMessage(string aOperation, string aBody, string aCode, string aMessage)
 		{
 			XElement status = Call(aOperation, aBody).Element(mNs + "Status");
