@@ -92,13 +92,12 @@ namespace SubjebelleTixService
 			List<GroupMember> ret = new List<GroupMember>();
 			foreach (DataRow r in dt.Rows)
 			{
-				object IdSubject = r["IDSUBJECT"];
 				GroupMember m = new GroupMember();
 				m.GroupIdentifier = new GroupIdentifier();
 				m.GroupIdentifier.Value = GroupId;
 				m.SubjectIdentifier = new SubjectIdentifier();
 				m.SubjectIdentifier.Source = "ESSK";
-				m.SubjectIdentifier.Value = GetSubjectAttribute(IdSubject, "INFOKLIENT");
+				m.SubjectIdentifier.Value = GetSubjectAttribute(r["IDSUBJECT"], "INFOKLIENT");
 				m.SubjectPortion = 0;
 				ret.Add(m);
 			}

@@ -20,14 +20,14 @@ namespace SubjebelleTixService
 	[System.Web.Services.WebServiceBindingAttribute(Name="SubjebelleTixServiceSoap", Namespace="http://schema.example/SubjebelleTixDirectory")]
 	public class SubjebelleTixService : System.Web.Services.Protocols.SoapHttpClientProtocol
 	{
-		protected bool mLogging
+		protected bool Logging
 		{
 			get
 			{
 				return ConfigurationManager.AppSettings["Logging"] == "1";
 			}
 		}
-		protected string mLogFilePath
+		protected string LogFilePath
 		{
 			get
 			{
@@ -42,7 +42,7 @@ namespace SubjebelleTixService
 			get
 			{
 				if (mLog == null)
-					mLog = new Logger(mLogFilePath, mLogging);
+					mLog = new Logger(LogFilePath, Logging);
 				return mLog;
 			}
 		}
